@@ -205,6 +205,8 @@ public class StoreManagerScript : MonoBehaviour
             //for grenade
             if (_BtnIndex == 6)
             {
+                PlayerPrefs.SetInt("GrandScore", score - priceWeapon);
+                GrandTotalText.text = PlayerPrefs.GetInt("GrandScore").ToString();
                 PaidCash[6] = true;
                 DilogPanel.SetActive(true);
                 DilogPanel.GetComponent<Animator>().SetBool("Open", true);
