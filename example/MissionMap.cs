@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -82,13 +81,9 @@ public static partial class Scenes
 		demo.ResuceData = Obj("RescueData");
 
 		demo.BombsData = Obj("BombsData");
-		GameObject actionButton = Press("Melee Attack", canvas, () => { }).gameObject;
-		actionButton.AddComponent<Animator>();
-		actionButton.SetActive(false);
-		Image plantBar = Picture("PlantingBar", canvas, "bar");
-		Text plantText = Label("PlantingText", canvas);
-		plantBar.enabled = plantText.enabled = false;
-		plantBar.fillAmount = 0;
+		Image plantBar;
+		Text plantText;
+		GameObject actionButton = TouchButton(canvas, "Melee Attack", "Planting", out plantBar, out plantText);
 		for (int i = 0; i < 2; i++)
 		{
 			GameObject site = Point("BombSite" + (i + 1), demo.BombsData, "Trigger", 40 - 80 * i, 80 * i - 40);
@@ -106,13 +101,9 @@ public static partial class Scenes
 		}
 
 		demo.HackingData = Obj("HackingData");
-		GameObject hackButton = Press("HackButton", canvas, () => { }).gameObject;
-		hackButton.AddComponent<Animator>();
-		hackButton.SetActive(false);
-		Image hackBar = Picture("HackingBar", canvas, "bar");
-		Text hackText = Label("HackingText", canvas);
-		hackBar.enabled = hackText.enabled = false;
-		hackBar.fillAmount = 0;
+		Image hackBar;
+		Text hackText;
+		GameObject hackButton = TouchButton(canvas, "HackButton", "Hacking", out hackBar, out hackText);
 		for (int i = 0; i < 2; i++)
 		{
 			GameObject laptop = Point("Laptop" + (i + 1), demo.HackingData, "Targets", 30 - 60 * i, 30 - 60 * i);
@@ -169,6 +160,21 @@ public static partial class Scenes
 		GameObject exit = Point("Exit", null, "Untagged", 0, -80);
 		exit.AddComponent<Collider>();
 		exit.AddComponent<MissionCompleteScript>().MissionCompletePanel = manager.MissionCompletePanel;
+	}
+
+	/// <summary>
+	/// A hidden on-screen touch button with its animator, and its progress bar and text, off.
+	/// </summary>
+	static GameObject TouchButton(GameObject canvas, string name, string progress, out Image bar, out Text text)
+	{
+		GameObject button = Press(name, canvas, () => { }).gameObject;
+		button.AddComponent<Animator>();
+		button.SetActive(false);
+		bar = Picture(progress + "Bar", canvas, "bar");
+		text = Label(progress + "Text", canvas);
+		bar.enabled = text.enabled = false;
+		bar.fillAmount = 0;
+		return button;
 	}
 
 	static GameObject Point(string name, GameObject parent, string tag, float x, float z)
