@@ -196,7 +196,7 @@ public class MapTests : GameTest
 		Assert.True(Find<Image>("HackingBar").fillAmount > 0);
 		Run("wait 0.1");
 		Assert.False(Find<Image>("HackingBar").enabled);
-		Assert.Equal(0, GameObject.Find("Canvas").GetComponentsInChildren<Image>().Single(i => i.name == "HackingBar").fillAmount);
+		Assert.Equal(0, Find<Image>("HackingBar").fillAmount);
 		Run("hold HackButton 2");
 		Assert.False(GameObject.FindGameObjectWithTag("Targets").GetComponent<HackLaptop>().isHacked);
 	}

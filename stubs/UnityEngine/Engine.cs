@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -46,13 +45,10 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            roots = new List<GameObject>();
-            coroutines.Clear();
-            destroyLater.Clear();
+            ClearScene();
             Resources.prefabs.Clear();
             PlayerPrefs.saved.Clear();
             ControlFreak2.CF2Input.held.Clear();
-            loading = null;
             buildIndex = frameCount = 0;
             Time.timeScale = 1;
             Time.time = Time.deltaTime = 0;
@@ -61,7 +57,10 @@ namespace UnityEngine
             AudioListener.volume = 1;
         }
 
-        internal static void LoadScene(int index)
+        /// <summary>
+        /// Destroys the scene's objects with their coroutines, pending destroys and load.
+        /// </summary>
+        static void ClearScene()
         {
             foreach (GameObject go in roots.SelectMany(Tree))
             {
@@ -71,6 +70,11 @@ namespace UnityEngine
             coroutines.Clear();
             destroyLater.Clear();
             loading = null;
+        }
+
+        internal static void LoadScene(int index)
+        {
+            ClearScene();
             buildIndex = index;
             building = true;
             scenes[index]();

@@ -1,6 +1,5 @@
 // Stand-in for the game engine's object model (UnityEngine): objects, game objects, components,
 // behaviours and transforms, as far as the project's scripts use them. Not the engine itself.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
