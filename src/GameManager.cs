@@ -93,6 +93,7 @@ public class GameManager : MonoBehaviour
         GameOverPanel.SetActive(false);
         
         GameOver = false;
+        Time.timeScale = 1;
         audioSource = Player.GetComponent<AudioSource>();
         OutOfRadius = false;
         exist = false;

@@ -253,6 +253,16 @@ public class MapTests : GameTest
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, Ads("interstitial"));
 		Assert.True(GameManager.GameOver);
+		Run("click Retry", "wait 0.5");
+		Assert.Equal(9, Scene);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Shown("DialogPanel"));
+		Run("wait 1");
+		Assert.Equal("Eliminate The GENERAL ...", Find<Text>("DialogText").text);
+		Player.hitPoints = 0;
+		Run("wait 0.1", "click Menu", "wait 0.5", "click Play", "wait 0.2", "click Country2", "wait 0.2", "click General", "wait 0.2", "click Level0", "wait 0.5");
+		Assert.Equal(9, Scene);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
