@@ -14,7 +14,6 @@ public class MapTests : GameTest
 		DatabaseScript.catagoryIndex = category;
 		DatabaseScript.buttonIndex = level;
 		AdsCaller.showInterstitial = AdsCaller.showVideo = false;
-		Time.timeScale = 1;
 		Open(9);
 	}
 
@@ -237,7 +236,6 @@ public class MapTests : GameTest
 		Run("kill Targets", "wait 2.1");
 		Assert.Equal(4, PlayerPrefs.GetInt("levelData2"));
 		DatabaseScript.countryIndex = 3;
-		Time.timeScale = 1;
 		Open(10);
 		Run("kill Targets", "wait 2.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("levelData3"));
