@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -116,9 +115,8 @@ public static partial class Scenes
 	/// </summary>
 	static GUIManager Menu(GameObject canvas)
 	{
-		AudioSource audio = canvas.AddComponent<AudioSource>();
+		canvas.AddComponent<AudioSource>();
 		GUIManager gui = canvas.AddComponent<GUIManager>();
-		typeof(GUIManager).GetField("audioSource", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gui, audio);
 		gui.LoadingPanel = Obj("LoadingPanel", canvas);
 		gui.LoadingFillImage = Picture("LoadingFill", gui.LoadingPanel, "loading bar");
 		gui.LoadingText = Label("LoadingText", gui.LoadingPanel);

@@ -88,7 +88,7 @@ public class DemoDataScript : MonoBehaviour
 			//Active The General DataSet Mission In The Scene
             GeneralsData.SetActive(true);
             // Runs before PlayerSpawnMethod, so playerRandomPoints is still zero here and the
-            // general never spawns at point 0.
+            // general never spawns at point 0, unless it is the only point.
             GeneralMissionActive();
             //Dialogs
             GameObject.Find("Dialog Manager").GetComponent<DialogTrigger>().dialog.sentances[0] = "Eliminate The GENERAL ...";
@@ -234,7 +234,7 @@ public class DemoDataScript : MonoBehaviour
 		//This Line Of Code is For Getting The Target Points Randomely
 		targetRandomPoints = Random.Range(0,targetSpwanPoints.Length);
 		//Getting The Player Different Points From The Target Points
-		while(targetRandomPoints == playerRandomPoints)
+		while(targetRandomPoints == playerRandomPoints && targetSpwanPoints.Length > 1)
 		{
 			targetRandomPoints = Random.Range(0,targetSpwanPoints.Length);
 			//Debugging Above Spawn Random Poitns
@@ -303,7 +303,7 @@ public class DemoDataScript : MonoBehaviour
 		//Checking The Conditino If  The Target Points And Laptop Locations Are Not Same
 		if( targetRandomPoints == hackingLocations)
 		{
-			targetRandomPoints = Random.Range(0, targetObject.Length);
+			hackingLocations = Random.Range(0, targetObject.Length);
 		}
 		//Apply for Loop For Looping The Target Obejcts For Setting It Out Of Focus 
 		for(int a = 0; a < targetObject.Length;a++)

@@ -143,7 +143,7 @@ public class GUIManager : MonoBehaviour
 		{
 			panelNotInMision.SetActive(false);
 		}
-        if (audioSource != null)
+        if (audioSource == null)
         {
             audioSource = GetComponent<AudioSource>();
             audioSource.playOnAwake = false;

@@ -169,10 +169,10 @@ public class GameManager : MonoBehaviour
                     GameOverFunc();
                 }
                 }
-                else{
-                    // This is started every frame once the player is clear. The first copy to
-                    // finish stops the others and freezes time, so its scaled wait never lets
-                    // another finish and the tally runs once.
+                else if (!GUIManager.isComplete){
+                    // This is started every frame once the player is clear, until the tally has
+                    // run. The first copy to finish stops the others and freezes time, so the
+                    // tally runs once.
                     StartCoroutine(Wait());
                 }
             }

@@ -64,6 +64,7 @@ public class HackLaptop : MonoBehaviour
     }
     void OnTriggerExit()
     {
+        playerColide = false;
         hackButton.SetActive(false);
     }
     void OnPointer()

@@ -29,6 +29,7 @@ public class SettingsManager : MonoBehaviour
 		if (!PlayerPrefs.HasKey("ChosedQuality"))
         {
             PlayerPrefs.SetInt("ChosedQuality",1);
+            chosenQuality = 1;
         }
         else
         {

@@ -185,7 +185,8 @@ public class StoreManagerScript : MonoBehaviour
     void Update()
     {
         // Refreshes the cache every frame so BuyAmmo adds to the latest saved count, including a
-        // clamp it just wrote. Index 6 keeps the value loaded in Start.
+        // clamp it just wrote. Index 6 keeps the value loaded in Start; BuyAmmo reads the
+        // grenade count from "grenadeAmmo" itself.
         for (int Index = 0; Index < 6; Index++)
         {
             totalAmmo[Index] = PlayerPrefs.GetInt("TotalAmmo" + Index + " ");
@@ -281,7 +282,7 @@ public class StoreManagerScript : MonoBehaviour
             if(_BtnIndex == 6)
             {
                 // Scratch value; it is reset to 0 after each branch.
-                tempvar = totalAmmo[_BtnIndex];
+                tempvar = PlayerPrefs.GetInt("grenadeAmmo");
 
                 tempvar += 5;
 
@@ -339,7 +340,7 @@ public class StoreManagerScript : MonoBehaviour
                 DilogPanel.GetComponent<Animator>().SetBool("Open", true);
                 DilogPanel.GetComponent<Animator>().SetBool("Close", false);
                 DilogPaneltext.text = "Maximum Ammo Reached !";
-                PlayerPrefs.SetInt("TotalAmmo" + _BtnIndex + " ", GetMaxAmmo);
+                PlayerPrefs.SetInt(_BtnIndex == 6 ? "grenadeAmmo" : "TotalAmmo" + _BtnIndex + " ", GetMaxAmmo);
             }
             else
             {
@@ -427,12 +428,14 @@ public class StoreManagerScript : MonoBehaviour
             DilogPanel.GetComponent<Animator>().SetBool("Open", true);
             DilogPanel.GetComponent<Animator>().SetBool("Close", false);
             PaidCash[Grenadeindex] = true;
+            PlayerPrefs.SetInt("GrenadePurchased", 1);
             lockUnlockimage.enabled = false;
         }
         else
         {
+            DilogPanel.SetActive(true);
             DilogPanel.GetComponent<Animator>().SetBool("Open", true);
-            DilogPaneltext.text = "Insufficient Gold !";
+            DilogPaneltext.text = PaidCash[Grenadeindex] ? "This Weapon is Already Unlocked !" : "Insufficient Gold !";
             DilogPanel.GetComponent<Animator>().SetBool("Close", false);
         }
     }

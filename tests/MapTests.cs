@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -125,6 +127,13 @@ public class MapTests : GameTest
 		Assert.Equal("500", Find<Text>("TargetKills").text);
 		Assert.Equal("100", Find<Text>("EnemyKills").text);
 		Assert.Equal("600", Find<Text>("Bonus").text);
+		SceneManager.LoadScene(9);
+		Object.Destroy(GameObject.Find("GeneralPoint2"));
+		Object.Destroy(GameObject.Find("GeneralPoint3"));
+		Thread frame = new Thread(Engine.Frame) { IsBackground = true };
+		frame.Start();
+		Assert.True(frame.Join(5000));
+		Assert.Equal(GameObject.Find("GeneralPoint1").transform.position, GameObject.Find("General(Clone)").transform.position);
 	}
 
 	[Fact]
@@ -182,6 +191,8 @@ public class MapTests : GameTest
 	public void HackingTheLaptopCompletesTheMission()
 	{
 		Play(4);
+		Run("enter Targets", "exit Targets", "hold HackButton 5", "wait 2.1");
+		Assert.False(GameObject.FindGameObjectWithTag("Targets").GetComponent<HackLaptop>().isHacked);
 		Run("enter Targets", "hold HackButton 5", "wait 2.1");
 		Assert.True(GameObject.FindGameObjectWithTag("Targets").GetComponent<HackLaptop>().isHacked);
 		Assert.Equal("500", Find<Text>("TargetKills").text);

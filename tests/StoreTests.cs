@@ -57,8 +57,8 @@ public class StoreTests : GameTest
 		PlayerPrefs.SetInt("TotalAmmo0 ", 30);
 		PlayerPrefs.SetInt("MaxAmmo0 ", 200);
 		PlayerPrefs.SetInt("MaxAmmo4 ", 100);
-		PlayerPrefs.SetInt("TotalAmmo6 ", 2);
-		PlayerPrefs.SetInt("MaxAmmo6 ", 10);
+		PlayerPrefs.SetInt("grenadeAmmo", 2);
+		PlayerPrefs.SetInt("MaxAmmo6 ", 20);
 		PlayerPrefs.SetInt("TotalAmmo1 ", 190);
 		PlayerPrefs.SetInt("MaxAmmo1 ", 200);
 		Open(3);
@@ -70,10 +70,12 @@ public class StoreTests : GameTest
 		Assert.Equal(20, PlayerPrefs.GetInt("TotalAmmo4 "));
 		Assert.Equal(7, PlayerPrefs.GetInt("grenadeAmmo"));
 		Assert.Equal(87500, PlayerPrefs.GetInt("GrandScore"));
+		Run("click BuyAmmo");
+		Assert.Equal(12, PlayerPrefs.GetInt("grenadeAmmo"));
 		Run("click Gun1", "click BuyAmmo");
 		Assert.Equal("Maximum Ammo Reached !", Dialog);
 		Assert.Equal(200, PlayerPrefs.GetInt("TotalAmmo1 "));
-		Assert.Equal("87500", Find<Text>("Gold").text);
+		Assert.Equal("81000", Find<Text>("Gold").text);
 	}
 
 	[Fact]
@@ -103,7 +105,9 @@ public class StoreTests : GameTest
 		Assert.True(Shown("Buy"));
 		Run("click Grenade");
 		Assert.True(Shown("Buy"));
-		PlayerPrefs.SetInt("GrenadePurchased", 1);
+		PlayerPrefs.SetInt("GrandScore", 15000);
+		Find<StoreManagerScript>("Store").buyGrenade(6);
+		Assert.Equal(0, PlayerPrefs.GetInt("GrandScore"));
 		Open(3);
 		Run("click Grenade");
 		Assert.True(Shown("BuyAmmo"));
