@@ -143,7 +143,7 @@ public class DestroyTruckScript : MonoBehaviour {
                 anim.SetBool("playing", false);
                 StopCoroutine(StartFilling());
                 Manager.bombAssign(1);
-                Manager.GameCompleteData(transform.transform.tag);
+                Manager.GameCompleteData(transform.tag);
                 actionButton.SetActive(false);
                 // Disabling the collider stops further enter and exit events for this site.
                 GetComponent<BoxCollider>().enabled = false;

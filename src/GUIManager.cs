@@ -120,9 +120,9 @@ public class GUIManager : MonoBehaviour
 			{
 				if (i <= levelData) {
 					levelbuttons [i].GetComponent<Image> ().sprite = levelunlockimages [i];
-					levelbuttons [i].GetComponent<Button> ().interactable = true;
+					levelbuttons [i].interactable = true;
 				} else {
-					levelbuttons [i].GetComponent<Button> ().interactable = false;
+					levelbuttons [i].interactable = false;
 					levelbuttons [i].GetComponent<Image> ().sprite = levelockimages;
 				}
 			}
@@ -286,7 +286,7 @@ public class GUIManager : MonoBehaviour
 	public void loadLevel(int index)
 	{
 		
-		StartCoroutine(LoadLevel((index)));
+		StartCoroutine(LoadLevel(index));
 
 	}
 
@@ -302,8 +302,7 @@ public class GUIManager : MonoBehaviour
             LoadingPanel.SetActive(true);
             // Random.Range with ints excludes the upper bound, so the index stays in range.
             // TipsArray must still hold at least one tip.
-            int tipsDisplay = Random.Range(0, TipsArray.Length);
-            tipsText.text = TipsArray[tipsDisplay];
+            tipsText.text = TipsArray[Random.Range(0, TipsArray.Length)];
         }
 		else
 		{
