@@ -128,7 +128,7 @@ public class StoreManagerScript : MonoBehaviour
             PaidCash[6] = false;
         }
         if (GrandTotalText !=null)
-            GrandTotalText.text = (PlayerPrefs.GetInt("GrandScore").ToString());
+            GrandTotalText.text = PlayerPrefs.GetInt("GrandScore").ToString();
 
 
         GunChanger(0);
@@ -148,7 +148,7 @@ public class StoreManagerScript : MonoBehaviour
             {
 
                 GunsModels[j].SetActive(true);
-                PropertiesPanel.GetComponent<Image>().sprite = gunsProperties[j];
+                PropertiesPanel.sprite = gunsProperties[j];
                 audioSource.Play();
                 _BtnIndex = btnIndex;
                 priceWeapon = weaponsPrice[j];
@@ -196,12 +196,12 @@ public class StoreManagerScript : MonoBehaviour
     // Buy Button
     public void BuyBtn()
     {
-        int loadUnlockWeapandons = PlayerPrefs.GetInt("UnlockedGuns");
+        int unlockedGuns = PlayerPrefs.GetInt("UnlockedGuns");
         score = PlayerPrefs.GetInt("GrandScore");
 
         // _BtnIndex must exceed UnlockedGuns (at least 0), so it is at least 1 below and
         // _BtnIndex-1 stays in range.
-        if ((score >= priceWeapon) && (_BtnIndex > loadUnlockWeapandons))
+        if ((score >= priceWeapon) && (_BtnIndex > unlockedGuns))
         {
             //for grenade
             if (_BtnIndex == 6)
@@ -347,7 +347,7 @@ public class StoreManagerScript : MonoBehaviour
                 {
                     // Gold is deducted only on this path.
                     PlayerPrefs.SetInt("GrandScore", score - ammopriceVar);
-                    GrandTotalText.text = (PlayerPrefs.GetInt("GrandScore").ToString());
+                    GrandTotalText.text = PlayerPrefs.GetInt("GrandScore").ToString();
                     DilogPanel.SetActive(true);
                     DilogPanel.GetComponent<Animator>().SetBool("Open", true);
                     DilogPanel.GetComponent<Animator>().SetBool("Close", false);
@@ -380,7 +380,7 @@ public class StoreManagerScript : MonoBehaviour
             {
 
                 GunsModels[j].SetActive(true);
-                PropertiesPanel.GetComponent<Image>().sprite = gunsProperties[j];
+                PropertiesPanel.sprite = gunsProperties[j];
                 audioSource.Play();
                 priceWeapon = weaponsPrice[j];
                 ammopriceVar = ammoPrice[j];
