@@ -13,7 +13,7 @@ public class WeaponHolder : MonoBehaviour {
 
     void Awake()
     {
-        int index = PlayerPrefs.GetInt("UnlockedGuns");
+        int unlockedGuns = PlayerPrefs.GetInt("UnlockedGuns");
         ammoData = new int[7];
         leftAmmoData = new int[7];
         ReloadAmmo = PlayerPrefs.GetInt("FirstReload");
@@ -44,14 +44,13 @@ public class WeaponHolder : MonoBehaviour {
         if(guns[6])
         {
             // Grenade ammo comes from "grenadeAmmo", not from the TotalAmmo key for index 6.
-            int grenVar = PlayerPrefs.GetInt("grenadeAmmo");
-            guns[6].GetComponent<WeaponBehavior>().ammo = grenVar;
+            guns[6].GetComponent<WeaponBehavior>().ammo = PlayerPrefs.GetInt("grenadeAmmo");
         }
 
 
 
         //To Unlock GUns
-        for (int Index = 0; Index <= index; Index++)
+        for (int Index = 0; Index <= unlockedGuns; Index++)
         {
             WeaponBehavior currWeaponBehavior = guns[Index].GetComponent<WeaponBehavior>();
             currWeaponBehavior.haveWeapon = true;
@@ -62,17 +61,12 @@ public class WeaponHolder : MonoBehaviour {
             leftAmmoData[Index] = currWeaponBehavior.bulletsLeft;
                     
 
-            int ammo = PlayerPrefs.GetInt("TotalAmmo" + Index + " ");
-            int leftAmmo = PlayerPrefs.GetInt("LeftAmmo" + Index + " ");
+            currWeaponBehavior.ammo = PlayerPrefs.GetInt("TotalAmmo" + Index + " ");
 
-            guns[Index].GetComponent<WeaponBehavior>().ammo = ammo;
-
-            guns[Index].GetComponent<WeaponBehavior>().bulletsLeft = leftAmmo;
-
-            int maxAmmo = guns[Index].GetComponent<WeaponBehavior>().maxAmmo;
+            currWeaponBehavior.bulletsLeft = PlayerPrefs.GetInt("LeftAmmo" + Index + " ");
 
             // Rewritten every load so the store's cap follows the weapon's maxAmmo.
-            PlayerPrefs.SetInt("MaxAmmo" + Index + " ", maxAmmo);
+            PlayerPrefs.SetInt("MaxAmmo" + Index + " ", currWeaponBehavior.maxAmmo);
         }
 
     }
