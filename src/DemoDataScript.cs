@@ -181,7 +181,7 @@ public class DemoDataScript : MonoBehaviour
                 //Unity Instiate Method To Instiate Clonw Of Enemy
                 GameObject enemyClone = Instantiate(Enemy,enemySpawnPoints[randomSpawnPosition].transform.position,Quaternion.identity);
                 //Getting The Point Of Way ffrom The wayPoint Group
-                enemyClone.transform.GetComponent<AI>().waypointGroup =  wayPointGroup[randomWayPointGroup].GetComponent<WaypointGroup>();
+                enemyClone.GetComponent<AI>().waypointGroup =  wayPointGroup[randomWayPointGroup].GetComponent<WaypointGroup>();
             }
             else
             {
@@ -277,17 +277,17 @@ public class DemoDataScript : MonoBehaviour
 		//Array Conatining The Characters From The Resource The Array Object Are Filled From The Resource Folder
 		Characters = Resources.LoadAll<GameObject>("Characters");
 		//Getting Characters Randomeley
-		int characters = Random.Range(0,Characters.Length);
+		int randomCharacter = Random.Range(0,Characters.Length);
 		//Getting The Characters Randomeley Position From The Rescue Points
-		int characterPositions = Random.Range(0, RandomRescuePoints.Length);
+		int randomRescuePoint = Random.Range(0, RandomRescuePoints.Length);
 		//Loop For Spawning The Characters At Random Locations
 		for(int a = 0; a < RandomRescuePoints.Length; a++)
 		{
 			//Condition For Getting The Ramdom Locations
-			if( a == characterPositions)
+			if( a == randomRescuePoint)
 			{
 				//Unity Object Instantiation Method For Spawning The Characters At Target Locations
-				Instantiate(Characters[characters],RandomRescuePoints[characterPositions].transform.position,Quaternion.identity);
+				Instantiate(Characters[randomCharacter],RandomRescuePoints[randomRescuePoint].transform.position,Quaternion.identity);
 			}
 		}
 	}

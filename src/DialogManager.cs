@@ -30,8 +30,7 @@ public class DialogManager : MonoBehaviour {
         }
 
         // An empty sentences array makes Dequeue throw InvalidOperationException.
-        string  currentSentance = sentances.Dequeue();
-        DiscripText.text = currentSentance.ToString();
+        DiscripText.text = sentances.Dequeue();
     }
     void Update()
     {
@@ -40,9 +39,9 @@ public class DialogManager : MonoBehaviour {
         if(time > 4.5f && !isPlay)
         {
             isPlay = true;
-            GameObject g = GameObject.FindGameObjectWithTag("DialogPanel");
-            g.GetComponent<Animator>().SetBool("DOpen",false);
-            g.GetComponent<Animator>().SetBool("DClose",true);
+            GameObject dialogPanel = GameObject.FindGameObjectWithTag("DialogPanel");
+            dialogPanel.GetComponent<Animator>().SetBool("DOpen",false);
+            dialogPanel.GetComponent<Animator>().SetBool("DClose",true);
             time = 0.0f;
             isPlay = false;
         }
