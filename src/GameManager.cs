@@ -8,7 +8,7 @@ public class GameManager : MonoBehaviour
     public GameObject painFadeObj;
     public GameObject MissionCompletePanel;
     /// <summary>
-    /// Unused by the code shown; the blast zone is the fixed 30-unit check on distanceReached.
+    /// Unused; the blast zone is the fixed 30-unit check on distanceReached.
     /// </summary>
     public float radius = 5;
     Color PainColor = new Color(0.221f, 0f, 0f, 1f);
